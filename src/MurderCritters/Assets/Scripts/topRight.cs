@@ -1,0 +1,24 @@
+using UnityEngine;
+
+#pragma warning disable 109
+
+[System.Serializable]
+public class topRight : MonoBehaviour
+{
+	public GameObject gameCam;
+	public virtual void Start()
+	{
+		float screenWidth = ((float)Screen.width * .01f);
+		float screenHeight = ((float)Screen.height * .01f);
+		Vector3 topRight = gameCam.camera.ScreenToWorldPoint(new Vector3(screenWidth*100, screenHeight *100, 10f));
+		transform.position = topRight;
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
