@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo;
 
 [System.Serializable]
 public class rockScript : MonoBehaviour

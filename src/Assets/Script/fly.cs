@@ -50,6 +50,7 @@ public IEnumerator makeBaby () {
 Vector3 info;
       for (int i = 0; i < numBabies;i=i+1){
          info = new Vector3(transform.position.x,transform.position.y,0);
+         gameManager.SendMessage("makeBaby", info);
 	yield return new WaitForSeconds(2);
 	}
 }

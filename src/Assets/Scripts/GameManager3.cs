@@ -455,11 +455,12 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void OnEnable() {
 		LanguageManager.LoadLanguageFile( Language.English );
+		FingerGestures.OnTap += FingerGestures_OnTap;
 	}
 	
 	
 	public virtual  void OnDisable() {
-		
+		FingerGestures.OnTap -= FingerGestures_OnTap;
 	}
 	
 	
@@ -741,7 +742,8 @@ public class gameManager : MonoBehaviour {
 	
 		var posi = new Vector3(info.x,info.y,0);
 		float points = info.z;
-		
+		var pointsGO = (GameObject) Instantiate(pointsDisplay, posi, Quaternion.identity);
+		((TextMesh) pointsGO.GetComponent(typeof(TextMesh))).text = "+" + points;
 	}
 	
 	public virtual  void displayBabys( Vector3 info ) {

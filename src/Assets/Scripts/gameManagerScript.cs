@@ -86,8 +86,10 @@ public class gameManagerScript : MonoBehaviour
 	}
 	
 	public virtual void OnEnable (){ 
+		FingerGestures.OnFingerStationary += FingerGestures_OnFingerStationary;
 	}
 	public virtual void OnDisable (){
+		FingerGestures.OnFingerStationary -= FingerGestures_OnFingerStationary;
 	}
 	
 	public virtual void  FingerGestures_OnFingerStationary ( int fingerIndex,   Vector2 fingerPos,   float elapsedTime  )//catches finger pos

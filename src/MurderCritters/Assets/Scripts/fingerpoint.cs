@@ -33,7 +33,7 @@ public class fingerpoint : MonoBehaviour
 		transform.position = Camera.main.ScreenToWorldPoint( new Vector3( pos.x, pos.y, Camera.main.nearClipPlane + 1 ) );
 	}
 	
-	public virtual void OnFingerUp(FingerDownEvent e)
+	public virtual void OnFingerUp(FingerUpEvent e)
 	{
 		var finger = e.Finger;
 		var pos = e.Position;
