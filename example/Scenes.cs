@@ -149,14 +149,12 @@ public static class Scenes
 		return root;
 	}
 
-	// Babies, poop, bombs and rocks: triggers until their jump has carried them out of the house.
+	// Babies, poop, bombs and rocks.
 	static GameObject Thrown(string name, int objType, int glows)
 	{
 		var go = Tagged(Animated(name, null), "rock");
 		go.AddComponent<Rigidbody>();
-		var body = go.AddComponent<SphereCollider>();
-		body.radius = 15;
-		body.isTrigger = true;
+		go.AddComponent<SphereCollider>().radius = 15;
 		var rock = go.AddComponent<rockScript>();
 		rock.objType = objType;
 		rock.glows = Enumerable.Range(0, glows).Select(i => Obj("glow" + i, go)).ToArray();
@@ -306,7 +304,7 @@ public static class Scenes
 
 		var left = Tagged(Obj("LEFT", gm.game, -150, -200), "firemen");
 		var leftBody = left.AddComponent<Rigidbody>();
-		leftBody.mass = 8000;
+		leftBody.mass = 2000;
 		leftBody.drag = 20;
 		left.AddComponent<SphereCollider>().radius = 50;
 		left.AddComponent<AudioSource>();
@@ -330,7 +328,7 @@ public static class Scenes
 
 		var right = Tagged(Obj("RIGHT", gm.game, 150, -200), "ambulence");
 		var rightBody = right.AddComponent<Rigidbody>();
-		rightBody.mass = 6000;
+		rightBody.mass = 1500;
 		rightBody.drag = 20;
 		right.AddComponent<SphereCollider>().radius = 50;
 		right.AddComponent<AudioSource>();

@@ -1,5 +1,6 @@
 // Stand-in for the FingerGestures input plug-in: its event types and the two static events that the scripts
 // hook. The touches themselves come from the host (EngineHost.FingerDown and the rest).
+using System;
 using UnityEngine;
 
 public class FingerGestures
@@ -12,8 +13,18 @@ public class FingerGestures
 	public static event TapEventHandler OnTap;
 	public static event FingerStationaryEventHandler OnFingerStationary;
 
-	internal static void RaiseTap(Vector2 fingerPos, int tapCount) => OnTap?.Invoke(fingerPos, tapCount);
-	internal static void RaiseStationary(int fingerIndex, Vector2 fingerPos, float elapsedTime) => OnFingerStationary?.Invoke(fingerIndex, fingerPos, elapsedTime);
+	// A handler's exception is printed and the game goes on, as Unity does with the plug-in's own update.
+	internal static void RaiseTap(Vector2 fingerPos, int tapCount)
+	{
+		try { OnTap?.Invoke(fingerPos, tapCount); }
+		catch (Exception e) { Engine.Report("OnTap", e); }
+	}
+
+	internal static void RaiseStationary(int fingerIndex, Vector2 fingerPos, float elapsedTime)
+	{
+		try { OnFingerStationary?.Invoke(fingerIndex, fingerPos, elapsedTime); }
+		catch (Exception e) { Engine.Report("OnFingerStationary", e); }
+	}
 
 	internal static void Clear()
 	{

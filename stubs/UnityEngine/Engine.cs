@@ -57,14 +57,13 @@ namespace UnityEngine
 				if (method.Invoke(b, method.GetParameters().Length == 0 ? new object[0] : new[] { value }) is IEnumerator steps)
 					StartCoroutine(b, steps);
 			}
-			catch (TargetInvocationException e) { Report(b, name, e.InnerException); }
-			catch (ArgumentException e) { Report(b, name, e); }
+			catch (TargetInvocationException e) { Report(b.GetType().Name + "." + name, e.InnerException); }
+			catch (ArgumentException e) { Report(b.GetType().Name + "." + name, e); }
 			return true;
 		}
 
 		// As in Unity, a script's exception is printed and the game goes on.
-		static void Report(MonoBehaviour b, string name, Exception e) =>
-			Console.WriteLine(e.GetType().Name + ": " + e.Message + " (" + b.GetType().Name + "." + name + ")");
+		internal static void Report(string where, Exception e) => Console.WriteLine(e.GetType().Name + ": " + e.Message + " (" + where + ")");
 
 		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
 		{
@@ -86,7 +85,7 @@ namespace UnityEngine
 		{
 			bool more;
 			try { more = r.steps.MoveNext(); }
-			catch (Exception e) { Report(r.owner, "coroutine", e); more = false; }
+			catch (Exception e) { Report(r.owner.GetType().Name + " coroutine", e); more = false; }
 			if (r.stopped) return;
 			if (!more) { r.stopped = true; routines.Remove(r); return; }
 			r.frame = frameCount;
