@@ -38,8 +38,10 @@ public class GameMessageTests : Play
 		ToPlaying();
 		Do("send GameManager emitBaby 2,0,0", "wait 0.1", "hit Bomb(Clone) ground", "wait 0.3");
 		Assert.Null(Find("Bomb(Clone)"));
-		Do("hit bombBlast(Clone) trampolineRigged");
+		Do("hit bombBlast(Clone) trampolineRigged", "hit bombBlast(Clone) RIGHT", "hit bombBlast(Clone) Baby");
 		Assert.Equal("hurta", Playing("ultrafiremanA"));
+		Assert.Equal("default", Playing("ambulanceAttach"));
+		Assert.NotNull(Find("babyBlast(Clone)"));
 		Do("drag LEFT 0");
 		Assert.Equal(-150, Find("LEFT").transform.position.x);
 		Do("send GameManager emitBaby 2,0,0", "wait 0.1", "hit Bomb(Clone) Clean", "wait 1.8");

@@ -40,11 +40,11 @@ namespace UnityEngine
 			bool received = false;
 			if (go.activeSelf && !go.destroyed)
 				foreach (var b in go.components.OfType<MonoBehaviour>().ToArray())
-					received |= Send(go, b, name, value, hasValue);
+					received |= Send(b, name, value, hasValue);
 			if (!received && report) Console.WriteLine("SendMessage " + name + " has no receiver!");
 		}
 
-		internal static bool Send(GameObject go, MonoBehaviour b, string name, object value, bool hasValue)
+		internal static bool Send(MonoBehaviour b, string name, object value, bool hasValue)
 		{
 			var key = (b.GetType(), name);
 			if (!methods.TryGetValue(key, out var found))
@@ -109,14 +109,14 @@ namespace UnityEngine
 				if (!b.started)
 				{
 					b.started = true;
-					Send(b.go, b, "Start", null, false);
+					Send(b, "Start", null, false);
 				}
 			if (Time.timeScale > 0)
 			{
-				foreach (var b in Active<MonoBehaviour>()) if (b.started) Send(b.go, b, "FixedUpdate", null, false);
+				foreach (var b in Active<MonoBehaviour>()) if (b.started) Send(b, "FixedUpdate", null, false);
 				foreach (var body in Active<Rigidbody>()) body.Step(Time.deltaTime);
 			}
-			foreach (var b in Active<MonoBehaviour>()) if (b.started) Send(b.go, b, "Update", null, false);
+			foreach (var b in Active<MonoBehaviour>()) if (b.started) Send(b, "Update", null, false);
 			foreach (var r in routines.ToArray())
 				if (!r.stopped && r.frame < frameCount && Time.now + 1e-6 >= r.wakeAt) Step(r);
 			foreach (var a in Active<Animation>()) a.Step(Time.deltaTime);

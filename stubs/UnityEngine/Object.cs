@@ -187,11 +187,11 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
-		internal override void OnActivate() => Engine.Send(go, this, "OnEnable", null, false);
+		internal override void OnActivate() => Engine.Send(this, "OnEnable", null, false);
 		internal override void OnDeactivate()
 		{
 			Engine.StopCoroutines(this);
-			Engine.Send(go, this, "OnDisable", null, false);
+			Engine.Send(this, "OnDisable", null, false);
 		}
 	}
 }
