@@ -67,7 +67,7 @@ public class Game
 
 	static float Number(string word) => float.Parse(word, Invariant);
 
-	static Vector2 ScreenPoint(Vector3 world)
+	public static Vector2 ScreenPoint(Vector3 world)
 	{
 		Vector3 p = Camera.main.WorldToScreenPoint(world);
 		return new Vector2(p.x, p.y);

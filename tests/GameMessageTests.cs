@@ -82,8 +82,7 @@ public class GameMessageTests : Play
 		Assert.Equal(0, Time.timeScale);
 		Do("tap pauseMenu");
 		Assert.Equal(1, Time.timeScale);
-		Vector3 at = Camera.main.WorldToScreenPoint(Find("RIGHT").transform.position);
-		EngineHost.FingerDown(new Vector2(at.x, at.y));
+		EngineHost.FingerDown(Game.ScreenPoint(Find("RIGHT").transform.position));
 		Assert.True(Manager.rightDragging);
 		Do("pause");
 		Assert.False(Manager.rightDragging);

@@ -63,10 +63,10 @@ public class GameTests : Play
 	public void DraggingPullsFiremenAndAmbulanceWithinTheirBounds()
 	{
 		ToPlaying();
-		Vector3 at = Camera.main.WorldToScreenPoint(Find("LEFT").transform.position);
-		EngineHost.FingerDown(new Vector2(at.x, at.y));
+		Vector2 at = Game.ScreenPoint(Find("LEFT").transform.position);
+		EngineHost.FingerDown(at);
 		Assert.Equal("dragging", Picture("touchLeft"));
-		EngineHost.FingerUp(new Vector2(at.x, at.y));
+		EngineHost.FingerUp(at);
 		Assert.Equal("notDragging", Picture("touchLeft"));
 		Do("drag LEFT 50");
 		float left = Find("LEFT").transform.position.x, right = Find("RIGHT").transform.position.x;

@@ -4,13 +4,6 @@ using Xunit;
 // The object scripts, each on an object built as its prefab would be, run for some frames.
 public class ObjectScriptTests : Play
 {
-	static GameObject New(string name, float x = 0, float y = 0)
-	{
-		var go = new GameObject(name);
-		go.transform.position = new Vector3(x, y, 0);
-		return go;
-	}
-
 	static T Script<T>(GameObject go) where T : Component => (T)go.GetComponent(typeof(T));
 
 	[Fact]
@@ -44,11 +37,11 @@ public class ObjectScriptTests : Play
 		var dead = New("dead");
 		dead.AddComponent<Rigidbody>();
 		dead.AddComponent<deadBaby>();
-		New("floor", 5, 50).AddComponent<gotofloor>().height = -160;
-		New("follower").AddComponent<gotoobj>().obj = New("target", 100, 0);
+		New("floor", null, 5, 50).AddComponent<gotofloor>().height = -160;
+		New("follower").AddComponent<gotoobj>().obj = New("target", null, 100, 0);
 		New("rising").AddComponent<gotoobj1>();
 		New("corner").AddComponent<topRight>().gameCam = Find("Main Camera");
-		New("blood", 3, 40).AddComponent<bloodPosition>();
+		New("blood", null, 3, 40).AddComponent<bloodPosition>();
 		New("tilted").AddComponent<tile>().tiltMult = 10;
 		var wind = New("wind").AddComponent<windField>();
 		wind.x = 50;
@@ -76,7 +69,7 @@ public class ObjectScriptTests : Play
 
 	static GameObject Block(string name, float x)
 	{
-		var b = New(name, x, 0);
+		var b = New(name, null, x, 0);
 		b.AddComponent<Rigidbody>();
 		b.AddComponent<SphereCollider>().radius = 5;
 		b.AddComponent<block>();
@@ -124,7 +117,7 @@ public class ObjectScriptTests : Play
 		var hidden = New("hidden");
 		hidden.AddComponent<hideonenable>();
 		hidden.active = false;
-		New("bleeder", 0, 100).AddComponent<emitBlood>();
+		New("bleeder", null, 0, 100).AddComponent<emitBlood>();
 		Do("wait 0.3", "send shooter Hide", "send shooter Show", "send popper Pop");
 		Assert.Equal(3, Output.Split("SendMessage invincible has no receiver!").Length);
 		Assert.Equal("default", Playing("popper"));

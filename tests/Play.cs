@@ -25,6 +25,15 @@ public abstract class Play
 		foreach (string command in commands) game.Do(command);
 	}
 
+	// An object as a scene or prefab holds it.
+	protected static GameObject New(string name, GameObject parent = null, float x = 0, float y = 0)
+	{
+		var go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		go.transform.position = new Vector3(x, y, 0);
+		return go;
+	}
+
 	protected static GameObject Find(string name) => GameObject.Find(name);
 	protected static string Text(string name) => ((TextMesh)Find(name).GetComponent(typeof(TextMesh))).text;
 	protected static string Picture(string name) => Find(name).renderer.material.mainTexture.name;

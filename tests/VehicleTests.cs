@@ -4,14 +4,6 @@ using Xunit;
 // gameManagerScript in a scene built as its Unity scene would be, driven by held fingers.
 public class VehicleTests : Play
 {
-	static GameObject New(string name, GameObject parent = null, float x = 0, float y = 0)
-	{
-		var go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		go.transform.position = new Vector3(x, y, 0);
-		return go;
-	}
-
 	static GameObject Button(string name, GameObject parent, float x)
 	{
 		var go = New(name, parent, x, -250);
@@ -21,10 +13,10 @@ public class VehicleTests : Play
 
 	static void Hold(GameObject button)
 	{
-		Vector3 at = Camera.main.WorldToScreenPoint(button.transform.position);
-		EngineHost.FingerDown(new Vector2(at.x, at.y));
-		EngineHost.FingerStationary(new Vector2(at.x, at.y), 0.5f);
-		EngineHost.FingerUp(new Vector2(at.x, at.y));
+		Vector2 at = Game.ScreenPoint(button.transform.position);
+		EngineHost.FingerDown(at);
+		EngineHost.FingerStationary(at, 0.5f);
+		EngineHost.FingerUp(at);
 		EngineHost.Frame();
 	}
 
