@@ -10,10 +10,13 @@ public class Game
 {
 	static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
 
-	public Game()
+	// "vehicles" and "objects" build the scenes of the scripts that no screen of the game holds; else the game starts.
+	public Game(string start = null)
 	{
 		EngineHost.Reset();
-		Scenes.Build();
+		if (start == "vehicles") Scenes.Vehicles();
+		else if (start == "objects") Scenes.Objects();
+		else Scenes.Build();
 		EngineHost.Frame();
 	}
 
@@ -104,7 +107,8 @@ public class Game
 		EngineHost.FingerUp(end);
 	}
 
-	// Two objects touch: triggers where one of them is a trigger, else a collision, to both.
+	// Two objects touch in a physics step, after the Starts that are due: where one of them is a trigger,
+	// trigger enter and then stay, else a collision, to both.
 	static void Hit(GameObject a, string otherName)
 	{
 		GameObject b = GameObject.Find(otherName);
@@ -113,12 +117,16 @@ public class Game
 			Console.WriteLine("no object " + otherName);
 			return;
 		}
+		EngineHost.Starts();
 		var ca = (Collider)a.GetComponent(typeof(Collider));
 		var cb = (Collider)b.GetComponent(typeof(Collider));
 		if ((ca != null && ca.isTrigger) || (cb != null && cb.isTrigger))
 		{
-			if (cb != null) EngineHost.Message(a, "OnTriggerEnter", cb);
-			if (ca != null) EngineHost.Message(b, "OnTriggerEnter", ca);
+			foreach (string message in new[] { "OnTriggerEnter", "OnTriggerStay" })
+			{
+				if (cb != null) EngineHost.Message(a, message, cb);
+				if (ca != null) EngineHost.Message(b, message, ca);
+			}
 		}
 		else
 		{

@@ -2,6 +2,7 @@
 // SceneLoader loads by name (LOADINGSCREEN, TITLESCREEN, GAMESCENE, SCORESCREEN, FACEBOOKSCREEN), with the
 // objects, names, tags, colliders and inspector values that the scripts read. The screen is 960 by 640 pixels
 // and every camera shows one world unit a pixel. Pictures, sounds and clips are blank placeholders with names.
+// Two more scenes hold the scripts that no screen of the game holds: the vehicle manager's, and the object scripts'.
 using System.Linq;
 using UnityEngine;
 
@@ -240,7 +241,7 @@ public static class Scenes
 		foreach (var spot in gm.emitSpots.Skip(1)) spot.active = false;
 		gm.emitterRange = Rows(0, 1, 0, 1);
 		gm.speedRange = Rows(100, 150, 10, 10);
-		gm.typeRange = new[] { new Vector3(0, 1, 0), new Vector3(0, 2, 0), new Vector3(0, 3, 0), new Vector3(0, 3, 0), new Vector3(0, 3, 0), new Vector3(0, 3, 0) };
+		gm.typeRange = new[] { new Vector3(0, 1, 0), new Vector3(0, 2, 0), new Vector3(0, 3, 0), new Vector3(0, 4, 0), new Vector3(0, 4, 0), new Vector3(0, 4, 0) };
 		gm.timeRange = Rows(1.5f, 2, -0.2f, -0.2f);
 		gm.numRange = Rows(1, 1, 0, 0.5f);
 		gm.levelPassScores = new[] { 3, 6, 10, 15, 20, 30 };
@@ -358,5 +359,64 @@ public static class Scenes
 		gm.fbleaderboards.active = false;
 		for (int i = 1; i <= 2; i++) Tagged(Obj("fbPhoto" + i, root, -100 + 200 * i, 0), "facebook").AddComponent<getFacebookPics>();
 		return root;
+	}
+
+	// The vehicle manager (gameManagerScript): its scenes (start in scene 1), the camera copied for a level,
+	// a level with its LevelStart, a vehicle with its CARBODY, the explosion, the win sound and the buttons.
+	public static void Vehicles()
+	{
+		Camera(null).name = "Main Camera";
+		var manager = Obj("GameManager");
+		manager.AddComponent<AudioSource>();
+		var script = manager.AddComponent<gameManagerScript>();
+		var scenes = Enumerable.Range(0, 4).Select(i => Obj("scene" + i)).ToArray();
+		Button("start", scenes[1], 0, -100, 60);
+		script.scenes = scenes.Select(EngineHost.MakePrefab).ToArray();
+		script.gameCam = Camera(null);
+		script.gameCam.name = "gameCam";
+		EngineHost.MakePrefab(script.gameCam);
+		var level = Obj("level0");
+		Obj("LevelStart", level, 100, 50);
+		script.levels = new[] { EngineHost.MakePrefab(level) };
+		var vehicle = Obj("vehicle");
+		Obj("CARBODY", vehicle);
+		script.vehicles = new[] { EngineHost.MakePrefab(vehicle) };
+		script.explosion = EngineHost.MakePrefab(Obj("carExplosion"));
+		script.winSound = Sound("win");
+		Text("timeAmountText", null, 0, 200);
+		Button("go", null, -100, -250);
+		Button("forward", null, 100, -250);
+		Button("backward", null, 200, -250);
+	}
+
+	// One object for each object script that no screen holds, with the inspector values that it reads.
+	public static void Objects()
+	{
+		var cam = Camera(null);
+		cam.name = "Main Camera";
+		Obj("GameManager");
+		Obj("broken").AddComponent<MeshFilter>().mesh = new Mesh { name = "crumbled" };
+		Animated("explosion", null, 0, 250);
+		foreach (var (name, x) in new[] { ("block1", -200f), ("block2", -180f), ("block3", 0f) })
+		{
+			var block = Obj(name, null, x, -200);
+			block.AddComponent<Rigidbody>();
+			block.AddComponent<SphereCollider>().radius = 5;
+			block.AddComponent<block>();
+		}
+		Trigger(Obj("wind", null, 250, 0), 50).AddComponent<windField>().x = 50;
+		var bullet = Tagged(Obj("bullet", null, 250, 0), "bullet");
+		bullet.AddComponent<Rigidbody>();
+		bullet.AddComponent<SphereCollider>().radius = 5;
+		Obj("floor", null, 300, 100).AddComponent<gotofloor>().height = -160;
+		Obj("follower", null, -300, 100).AddComponent<gotoobj>().obj = Obj("target", null, -200, 100);
+		Obj("corner").AddComponent<topRight>().gameCam = cam;
+		Obj("tilted").AddComponent<tile>().tiltMult = 10;
+		Obj("shooter").AddComponent<shooterScript>();
+		Animated("popper", null).AddComponent<pop>();
+		Obj("hidden").AddComponent<hideonenable>();
+		Obj("pointer").AddComponent<fingerpoint>();
+		Obj("dying").AddComponent<die>().timeToDie = 0.5f;
+		Obj("told").AddComponent<dieInSeconds1>().timeToDie = 9;
 	}
 }

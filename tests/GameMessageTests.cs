@@ -22,8 +22,7 @@ public class GameMessageTests : Play
 		Do("wait 10");
 		Assert.NotNull(Find("Clean"));
 		float normal = DragRightBy(200);
-		Do("send GameManager emitBaby 1,0,0", "wait 0.1", "hit Poop(Clone) ground", "wait 0.1");
-		Do("hit poopSplat(Clone) RIGHT", "hit poopSplat(Clone) Baby");
+		Do("send GameManager emitBaby 1,0,0", "wait 0.1", "hit Poop(Clone) ground", "hit poopSplat(Clone) RIGHT", "hit poopSplat(Clone) Baby");
 		Assert.NotNull(Find("dizzy(Clone)"));
 		Assert.Equal("headSpin", Playing("ambulance"));
 		Assert.NotNull(Find("babyBlast(Clone)"));

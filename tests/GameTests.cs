@@ -57,6 +57,8 @@ public class GameTests : Play
 		Assert.Null(Find("flyer(Clone)"));
 		Do("wait 0.2");
 		Assert.NotNull(Find("flyer(Clone)"));
+		Do("send GameManager LevelUp", "send GameManager LevelUp", "send GameManager LevelUp", "wait 8");
+		Assert.NotNull(Find("Rock"));
 	}
 
 	[Fact]
@@ -173,5 +175,37 @@ public class GameTests : Play
 		Assert.Equal(4, Manager.health);
 		for (int i = 0; i < 8; i++) Do("send GameManager AddHealth");
 		Assert.Equal(10, Manager.health);
+	}
+
+	[Fact]
+	public void CatchEffectsRiseAndDieAndADroppedBabyFliesAndBleeds()
+	{
+		ToPlaying();
+		Do("hit Baby Clean");
+		float y = Find("babyPoints(Clone)").transform.position.y;
+		Do("wait 0.5");
+		Assert.Equal(y + 25, Find("babyPoints(Clone)").transform.position.y, 1);
+		Assert.NotNull(Find("catchSplash(Clone)"));
+		Do("wait 0.6");
+		Assert.Null(Find("babyPoints(Clone)"));
+		Assert.Null(Find("catchSplash(Clone)"));
+		Do("wait 1", "hit Baby ground", "wait 0.3");
+		Assert.InRange(Find("deadBaby(Clone)").rigidbody.velocity.y, 50, 200);
+		Assert.Equal(-160, Find("bloodSpray(Clone)").transform.position.y);
+		Do("hit deadBaby(Clone) ground", "hit deadBaby(Clone) ground");
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("blood").Length);
+	}
+
+	[Fact]
+	public void FiremenSwayWithTheirSpeed()
+	{
+		ToPlaying();
+		var firemen = (rightGuyMove)Find("LEFT").GetComponent(typeof(rightGuyMove));
+		Assert.Equal(Find("RIGHT"), firemen.follow);
+		Do("drag LEFT 0");
+		Assert.NotEqual(0, firemen.speed);
+		Assert.NotEqual(1, ((Animation)firemen.ALegs.GetComponent(typeof(Animation)))["idle"].speed);
+		Assert.True(Find("LEFT").audio.pitch > 0.7f);
+		Assert.NotEqual(Quaternion.identity, firemen.tramp.transform.localRotation);
 	}
 }

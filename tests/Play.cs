@@ -12,10 +12,10 @@ public abstract class Play
 	readonly StringWriter printed = new StringWriter();
 	protected readonly Game game;
 
-	protected Play()
+	protected Play(string start = null)
 	{
 		Console.SetOut(printed);
-		game = new Game();
+		game = new Game(start);
 	}
 
 	protected string Output => printed.ToString();
@@ -23,15 +23,6 @@ public abstract class Play
 	protected void Do(params string[] commands)
 	{
 		foreach (string command in commands) game.Do(command);
-	}
-
-	// An object as a scene or prefab holds it.
-	protected static GameObject New(string name, GameObject parent = null, float x = 0, float y = 0)
-	{
-		var go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		go.transform.position = new Vector3(x, y, 0);
-		return go;
 	}
 
 	protected static GameObject Find(string name) => GameObject.Find(name);

@@ -7,6 +7,7 @@ public class ScreenTests : Play
 	public void StartUpLoadsTheLoadingScreenThenTheTitle()
 	{
 		Do("wait 1");
+		Assert.Contains("ads: hasInterstitial", Output);
 		Assert.Contains("FacebookCombo.init", Output);
 		Assert.Equal("irisOpen", Playing("iris"));
 		Do("wait 1.2");

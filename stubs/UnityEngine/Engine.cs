@@ -103,14 +103,7 @@ namespace UnityEngine
 		{
 			frameCount++;
 			Time.now += Time.frameLength * (double)Time.timeScale;
-			foreach (var go in scene.ToArray())
-				if (go.activeSelf && !go.awake && go.inScene) go.Awaken();
-			foreach (var b in Active<MonoBehaviour>())
-				if (!b.started)
-				{
-					b.started = true;
-					Send(b, "Start", null, false);
-				}
+			Starts();
 			if (Time.timeScale > 0)
 			{
 				foreach (var b in Active<MonoBehaviour>()) if (b.started) Send(b, "FixedUpdate", null, false);
@@ -122,6 +115,19 @@ namespace UnityEngine
 			foreach (var a in Active<Animation>()) a.Step(Time.deltaTime);
 			Flush();
 			Application.isLoadingLevel = false;
+		}
+
+		// New objects wake, and scripts that have not started get Start.
+		internal static void Starts()
+		{
+			foreach (var go in scene.ToArray())
+				if (go.activeSelf && !go.awake && go.inScene) go.Awaken();
+			foreach (var b in Active<MonoBehaviour>())
+				if (!b.started)
+				{
+					b.started = true;
+					Send(b, "Start", null, false);
+				}
 		}
 
 		// Destroy takes effect here: the object and its children go, their scripts get OnDisable.

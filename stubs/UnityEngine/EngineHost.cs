@@ -32,6 +32,9 @@ namespace UnityEngine
 			for (int n = (int)Math.Round(seconds / Time.frameLength); n > 0 && !Application.quit; n--) Engine.Frame();
 		}
 
+		// The Starts that are due run now, as they do before a physics step.
+		public static void Starts() => Engine.Starts();
+
 		// What was destroyed outside a frame goes now.
 		public static void Flush() => Engine.Flush();
 
