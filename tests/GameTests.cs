@@ -204,7 +204,7 @@ public class GameTests : Play
 		Assert.Equal(Find("RIGHT"), firemen.follow);
 		Do("drag LEFT 0");
 		Assert.NotEqual(0, firemen.speed);
-		Assert.NotEqual(1, ((Animation)firemen.ALegs.GetComponent(typeof(Animation)))["idle"].speed);
+		Assert.NotEqual(1, firemen.ALegs.animation["idle"].speed);
 		Assert.True(Find("LEFT").audio.pitch > 0.7f);
 		Assert.NotEqual(Quaternion.identity, firemen.tramp.transform.localRotation);
 	}
