@@ -409,7 +409,11 @@ public static class Scenes
 		bullet.AddComponent<Rigidbody>();
 		bullet.AddComponent<SphereCollider>().radius = 5;
 		Obj("floor", null, 300, 100).AddComponent<gotofloor>().height = -160;
-		Obj("follower", null, -300, 100).AddComponent<gotoobj>().obj = Obj("target", null, -200, 100);
+		var follower = Obj("follower", null, -300, 100);
+		follower.AddComponent<Renderer>();
+		var follow = follower.AddComponent<gotoobj>();
+		follow.obj = Obj("target", null, -200, 100);
+		follow.glowObj = follower;
 		Obj("corner").AddComponent<topRight>().gameCam = cam;
 		Obj("tilted").AddComponent<tile>().tiltMult = 10;
 		Obj("shooter").AddComponent<shooterScript>();

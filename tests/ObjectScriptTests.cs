@@ -30,6 +30,8 @@ public class ObjectScriptTests : Play
 		Assert.Equal(0, Find("block3").rigidbody.velocity.x);
 		Assert.Equal(new Vector3(300, -160, 0), Find("floor").transform.position);
 		Assert.InRange(Find("follower").transform.position.x, -265, -255);
+		Do("send follower SetColor 1,0,0", "send follower SetColorb 0,1,0");
+		Assert.Equal(new Color(0, 1, 0, 1), Find("follower").renderer.material.color);
 		Assert.Equal(480, Find("corner").transform.position.x, 2);
 		Assert.Equal(320, Find("corner").transform.position.y, 2);
 		Assert.Equal(-20, Find("tilted").transform.localPosition.x, 0);
