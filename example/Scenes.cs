@@ -409,8 +409,7 @@ public static class Scenes
 		bullet.AddComponent<Rigidbody>();
 		bullet.AddComponent<SphereCollider>().radius = 5;
 		Obj("floor", null, 300, 100).AddComponent<gotofloor>().height = -160;
-		var follower = Obj("follower", null, -300, 100);
-		follower.AddComponent<Renderer>();
+		var follower = Picture("follower", null, -300, 100, null);
 		var follow = follower.AddComponent<gotoobj>();
 		follow.obj = Obj("target", null, -200, 100);
 		follow.glowObj = follower;
