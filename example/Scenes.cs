@@ -272,10 +272,10 @@ public static class Scenes
 		var flyer = Trigger(Obj("flyer", null, -500, 200), 30);
 		flyer.AddComponent<Rigidbody>();
 		var flying = flyer.AddComponent<fly>();
-		flying.numBabies = 1;
+		flying.numBabies = 2;
 		flying.flames = Obj("flames", flyer, -500, 200);
 		flying.pushForce = new Vector3(120, 0, 0);
-		flying.deathForce = new Vector3(0, -2000, 0);
+		flying.deathForce = new Vector3(0, -100, 0);
 		gm.flyers = Enumerable.Repeat(EngineHost.MakePrefab(flyer), 6).ToArray();
 		var angel = Obj("angel");
 		angel.AddComponent<Rigidbody>();

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -156,18 +157,20 @@ public class GameTests : Play
 		Do("wait 2", "hit Baby ground");
 		Assert.NotNull(Find("gameOverText(Clone)"));
 		Assert.Contains("analytics: logScore 1", Output);
-		Do("wait 2.7");
+		Do("wait 2", "hit Baby ground");
+		Assert.DoesNotContain("Exception", Output);
+		Do("wait 0.7");
 		Assert.NotNull(Find("SCORESCREEN(Clone)"));
 		Assert.Equal(1, PlayerPrefs.GetInt("currentScore"));
 		Assert.Equal(hiScoreAfter, PlayerPrefs.GetInt("HiScore"));
 	}
 
 	[Fact]
-	public void AHitFlyerDropsABabyAndACoinThatGivesALife()
+	public void AHitFlyerCrashesDroppingItsBabiesAndACoinThatGivesALife()
 	{
 		ToPlaying();
 		Do("wait 12", "hit flyer(Clone) Baby");
-		Assert.Null(Find("flyer(Clone)"));
+		Assert.NotNull(Find("flames"));
 		Assert.NotNull(Find("Baby(Clone)"));
 		Assert.NotNull(Find("flyerExplosion(Clone)"));
 		Do("wait 0.1", "hit coin(Clone) Clean");
@@ -175,6 +178,10 @@ public class GameTests : Play
 		Assert.Equal(4, Manager.health);
 		for (int i = 0; i < 8; i++) Do("send GameManager AddHealth");
 		Assert.Equal(10, Manager.health);
+		Do("wait 2");
+		Assert.Equal(2, EngineHost.Objects.Count(baby => baby.name == "Baby(Clone)"));
+		Do("wait 2");
+		Assert.Null(Find("flyer(Clone)"));
 	}
 
 	[Fact]

@@ -26,6 +26,7 @@ public class VehicleTests : Play
 		Assert.Equal("2", Text("timeAmountText"));
 		Assert.True(script.audio.isPlaying);
 		Assert.Equal("win", script.audio.clip.name);
+		Assert.All(new[] { "level0(Clone)", "gameCam(Clone)", "vehicle(Clone)" }, name => Assert.Null(Find(name)));
 		Assert.Null(Find("scene3(Clone)"));
 		Do("wait 2");
 		Assert.NotNull(Find("scene3(Clone)"));
@@ -38,5 +39,7 @@ public class VehicleTests : Play
 		Do("wait 1");
 		Assert.True(levelShown == null);
 		Assert.NotNull(Find("scene3(Clone)"));
+		Do("send GameManager LoadLevel 0", "wait 0.5", "send GameManager EndLevel", "wait 2.1");
+		Assert.Equal("2", Text("timeAmountText"));
 	}
 }

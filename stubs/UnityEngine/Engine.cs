@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): the player loop. Messages, Start/FixedUpdate/Update,
-// coroutines on scaled time, plain physics steps, animation events, Instantiate, and Destroy at the end of the frame.
+// coroutines on scaled time, plain physics steps, animation events, Instantiate, and Destroy at the end of the frame
+// or after its delay.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +13,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly HashSet<GameObject> pendingDestroy = new HashSet<GameObject>();
+		internal static readonly Dictionary<GameObject, double> destroyAt = new Dictionary<GameObject, double>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
 		static long frameCount;
@@ -29,6 +31,7 @@ namespace UnityEngine
 		{
 			scene.Clear();
 			pendingDestroy.Clear();
+			destroyAt.Clear();
 			routines.Clear();
 			frameCount = 0;
 		}
@@ -113,6 +116,11 @@ namespace UnityEngine
 			foreach (var r in routines.ToArray())
 				if (!r.stopped && r.frame < frameCount && Time.now + 1e-6 >= r.wakeAt) Step(r);
 			foreach (var a in Active<Animation>()) a.Step(Time.deltaTime);
+			foreach (var due in destroyAt.Where(d => Time.now + 1e-6 >= d.Value).ToArray())
+			{
+				destroyAt.Remove(due.Key);
+				Object.Destroy(due.Key);
+			}
 			Flush();
 			Application.isLoadingLevel = false;
 		}

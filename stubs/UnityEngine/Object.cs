@@ -27,6 +27,11 @@ namespace UnityEngine
 		{
 			if (obj is GameObject go && go != null) Engine.pendingDestroy.Add(go);
 		}
+		// After t seconds of scaled time.
+		public static void Destroy(Object obj, float t)
+		{
+			if (obj is GameObject go && go != null) Engine.destroyAt[go] = Time.now + t;
+		}
 		public static void DontDestroyOnLoad(Object target) => ((GameObject)target).Root().kept = true;
 	}
 

@@ -40,7 +40,7 @@ public void OnTriggerEnter(Collider obj) {
 		Vector3 info = new Vector3(3,transform.position.x,transform.position.y+2);
 		gameManager.SendMessage("makeExplosion", info);
 		gameManager.SendMessage("PlaySound", new Vector3 (2, 1, 1));
-		Destroy(gameObject);
+		Destroy(gameObject, numBabies * 2); //crashes in flames while makeBaby drops its babies, 2 s apart
 	if (hide == state) hideObj.SetActiveRecursively(false);
 	}
 }

@@ -628,6 +628,7 @@ public class gameManager : MonoBehaviour {
 	}
 	
 	public virtual  void MinusHealth() {
+		if (health < 0) return; //the game is already over
 		if (health == 0) {
 			StartCoroutine(EndLevel());
 			camMove = false;

@@ -42,6 +42,7 @@ public class gameManagerScript : MonoBehaviour
 	
 	
 	public virtual void StartLevel (){ 
+		gameTimer = 0; //each level is timed from its start
 		gameOn = true;
 	}
 	public virtual IEnumerator Dead (){ //if player dies
@@ -60,7 +61,9 @@ public class gameManagerScript : MonoBehaviour
 	
 	public virtual IEnumerator EndLevel (){ //end of leve;
 		yield return new WaitForSeconds (2);
-		LoadLevel(0);//loading next level
+		Destroy(vehicle); //clear the finished level away, as Dead does
+		Destroy(level);
+		Destroy(gameCamCopy);
 		int timeInt = ((int)(gameTimer)); // capture the timer and set it to integer so it wont show floats
 		((TextMesh)(GameObject.Find("timeAmountText").GetComponent(typeof(TextMesh)))).text = ((string)("") + timeInt); //set the timer to the end timer
 		gameOn = false;
