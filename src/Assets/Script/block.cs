@@ -21,7 +21,6 @@ public class block : MonoBehaviour {
 
 public void Update ()
 {
-bool isExplosion = true;
 float flying = Mathf.Abs(Vector3.Magnitude(rigidbody.velocity - oldVel));
 if (flying>10){
 health -= flying;
@@ -33,7 +32,7 @@ if (flying > 80) Explode();
 }
 oldVel = rigidbody.velocity;
 
-if(die == isExplosion)
+if(die)
 {
 deathTimer -= Time.deltaTime;
 

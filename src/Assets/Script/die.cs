@@ -25,8 +25,7 @@ av = true;
 }
 public void Update () 
 {
-bool loop = true;
-if (av == loop) timer += Time.deltaTime;
+if (av) timer += Time.deltaTime;
 if (timer > timeToDie) Destroy(gameObject);
 }
 

@@ -20,12 +20,10 @@ flames.SetActiveRecursively(false);
 }
 
 public void FixedUpdate () {
-bool change = true;
-if (crashing == change) rigidbody.AddForce(deathForce);
+if (crashing) rigidbody.AddForce(deathForce);
 }
 
 public void OnTriggerEnter(Collider obj) {
-	bool state = true;
 	if (obj.tag == "rock" && !crashing)
 	{
 	
@@ -41,7 +39,7 @@ public void OnTriggerEnter(Collider obj) {
 		gameManager.SendMessage("makeExplosion", info);
 		gameManager.SendMessage("PlaySound", new Vector3 (2, 1, 1));
 		Destroy(gameObject, numBabies * 2); //crashes in flames while makeBaby drops its babies, 2 s apart
-	if (hide == state) hideObj.SetActiveRecursively(false);
+	if (hide) hideObj.SetActiveRecursively(false);
 	}
 }
 

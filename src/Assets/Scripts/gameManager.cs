@@ -163,8 +163,6 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void OnFingerDown( FingerDownEvent e ) {
 		
-	bool doIt = true;
-		
 		print("fingrdown");
 		
 		FingerGestures.Finger Finger = e.Finger;
@@ -178,7 +176,7 @@ public class gameManager : MonoBehaviour {
 			
 			//if press the menu
 			if (pickedObject.name == "loadleaderboards") {
-				if (fbleaderboards.active == doIt){
+				if (fbleaderboards.active){
 					fbleaderboards.SetActiveRecursively(false);
 					GameObject[] FBphotos = GameObject.FindGameObjectsWithTag("facebook");
 					foreach (GameObject theFBphoto in FBphotos)
@@ -237,7 +235,6 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void OnFingerMove( FingerMotionEvent e ) {
 
-	bool doIt = true;
 		FingerGestures.Finger Finger = e.Finger;
 		Vector2 fingerPos = e.Position;
 		
@@ -254,7 +251,7 @@ public class gameManager : MonoBehaviour {
 		float LEFTx;
 		Vector3 pos2;
 
-		if (leftDragging == doIt) {
+		if (leftDragging) {
 			
 			if (Finger == leftFinger) {
 				Vector3 theleftpos = leftFollow.rigidbody.transform.position;
@@ -279,7 +276,7 @@ public class gameManager : MonoBehaviour {
 			}
 		}
 		
-		if (rightDragging == doIt) {
+		if (rightDragging) {
 			if (Finger == rightFinger) {
 				Vector3 rrr = rightFollow.rigidbody.transform.position;
 				forceToApply = new Vector3(rrr.x - currentDragPos.x,0,0); 
@@ -366,8 +363,6 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void OnFingerStationary( FingerMotionEvent e ) {
 		
-	bool doIt = true;
-		
 		FingerGestures.Finger Finger = e.Finger;
 		Vector2 fingerPos = e.Position;
 		
@@ -385,7 +380,7 @@ public class gameManager : MonoBehaviour {
 		float RIGHTx;
 
 		
-		if (leftDragging == doIt) {
+		if (leftDragging) {
 			if (Finger == leftFinger) {
 				Vector3 te = leftFollow.rigidbody.transform.position;
 				forceToApply = new Vector3(te.x - currentDragPos.x,0,0);
@@ -408,7 +403,7 @@ public class gameManager : MonoBehaviour {
 			}
 		}
 		
-		if (rightDragging == doIt) {
+		if (rightDragging) {
 			if (Finger == rightFinger) {
 				Vector3 rrrr = rightFollow.rigidbody.transform.position;
 				forceToApply = new Vector3(rrrr.x - currentDragPos.x,0,0); 
@@ -486,13 +481,11 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void Update() {
 	
-	bool doIt = true;
-		
 		if (Input.GetKey (KeyCode.Escape)) {
 			Application.Quit ();
 		}
 		
-		if (gameOn == doIt)
+		if (gameOn)
 			GameUpdate();
 		
 		if (camMove == true) {
@@ -536,10 +529,8 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void GameUpdate() {
 	
-	bool fg = true;
-
 		// multiBaby
-		if (multiBaby == fg) {
+		if (multiBaby) {
 			multiTimer += Time.deltaTime;
 			if (multiTimer > 30) {
 				minObjects = 1;
@@ -594,9 +585,7 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void PlaySound( Vector3 soundData ) {
 	
-	bool crazy = true;
-		
-		if ( soundSwitch == crazy ) {
+		if ( soundSwitch ) {
 			int whichSound = (int) soundData.x;
 			float mypitch = soundData.y;
 			float myvolume = soundData.z;
@@ -713,12 +702,11 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void OnFingerUp( FingerUpEvent e ) {
 		
-	bool doIt = true;
 		FingerGestures.Finger Finger = e.Finger;
 		Vector2 fingerPos = e.Position;
 		
 		
-		if (rightDragging == doIt) {
+		if (rightDragging) {
 			if (Finger == rightFinger){
 				rightDragging = false;
 				rightFollow.audio.volume = 0;
@@ -727,7 +715,7 @@ public class gameManager : MonoBehaviour {
 			
 		}
 		
-		if (leftDragging == doIt) {
+		if (leftDragging) {
 			if (Finger == leftFinger){
 				leftDragging = false;
 				touchPoints[0].renderer.material.mainTexture = dragImages[1];
@@ -771,8 +759,6 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void FingerGestures_OnTap( Vector2 fingerPos, int tapCount ) {
 		
-		bool doIt = true;
-		
 		GameObject pickedObject = PickObject(fingerPos);
 		if (pickedObject == null) return;
 		
@@ -810,7 +796,7 @@ public class gameManager : MonoBehaviour {
 		
 		
 		if (pickedObject.name == "languageMenu") {
-			if (languageMenu.active == doIt) {
+			if (languageMenu.active) {
 				Time.timeScale = 1;
 			}
 			else if (languageMenu.active == false) {

@@ -16,12 +16,11 @@ public class loadgame : MonoBehaviour
 	
 	
 	public virtual void  Update (){
-		bool isTrue = true;
 		timer += Time.deltaTime;
 		if(timer > 2 && !loaded){
 			loaded = true;
 		}
-		if(loaded == isTrue){
+		if(loaded){
 			if (Application.isLoadingLevel)
 				return;
 			StartCoroutine(irisWipe());
