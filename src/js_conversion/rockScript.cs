@@ -77,18 +77,16 @@ public class rockScript : MonoBehaviour
         {
             if (rigidbody.velocity.y > 750)
             {
-                int a = 750;
-                Vector3 b = rigidbody.velocity;
-                b.y = a;
-                rigidbody.velocity = b;
+                Vector3 velocity = rigidbody.velocity;
+                velocity.y = 750;
+                rigidbody.velocity = velocity;
             }
 
             if (rigidbody.velocity.x > 250)
             {
-                int a = 250;
-                Vector3 b = rigidbody.velocity;
-                b.x = a;
-                rigidbody.velocity = b;
+                Vector3 velocity = rigidbody.velocity;
+                velocity.x = 250;
+                rigidbody.velocity = velocity;
             }
 
             if (transform.position.y < -200)
@@ -153,16 +151,12 @@ public class rockScript : MonoBehaviour
                         if (goodHitCount >= 4)
                             speedMult = 750;
 
-            Vector3 a = rigidbody.velocity;
-            float b = rigidbody.velocity.y * 1.15f;
-            Vector3 c = a;
-            c.y = b;
-            rigidbody.velocity = c;
-            Vector3 a2 = rigidbody.velocity;
-            float b2 = rigidbody.velocity.x + tilt * 300;
-            Vector3 c2 = a2;
-            c2.x = b2;
-            rigidbody.velocity = c2;
+            Vector3 velocity = rigidbody.velocity;
+            velocity.y = rigidbody.velocity.y * 1.15f;
+            rigidbody.velocity = velocity;
+            velocity = rigidbody.velocity;
+            velocity.x = rigidbody.velocity.x + tilt * 300;
+            rigidbody.velocity = velocity;
             if (tilt > 0.5f)
                 tilt = 0.5f;
             else
@@ -238,16 +232,12 @@ public class rockScript : MonoBehaviour
                 rigidbody.velocity = rigidbody.velocity * 0.95f;
                 WaitAndDie();
                 dead = true;
-                float y1 = (transform.position.y - 15);
-                Vector3 fa = transform.position;
-                float f = y1;
-                fa.y = f;
-                transform.position = fa;
-                float z1 = (transform.position.z + 45);
-                Vector3 fb = transform.position;
-                float f2 = z1;
-                fb.z = f2;
-                transform.position = fb;
+                Vector3 position = transform.position;
+                position.y = transform.position.y - 15;
+                transform.position = position;
+                position = transform.position;
+                position.z = transform.position.z + 45;
+                transform.position = position;
             }
         }
         if (objType == 1)
@@ -313,11 +303,9 @@ public class rockScript : MonoBehaviour
         }
         if (rigidbody.velocity.y < 400)
         {
-            int y1 = 400;
-            Vector3 a = rigidbody.velocity;
-            float b = y1;
-            a.y = b;
-            rigidbody.velocity = a;
+            Vector3 velocity = rigidbody.velocity;
+            velocity.y = 400;
+            rigidbody.velocity = velocity;
         }
     }
 

@@ -245,10 +245,7 @@ public class gameManager : MonoBehaviour {
 		float toForce2 = 0;
 		Vector3 n2 = new Vector3();
 		Vector3 forceToApply3 = new Vector3();
-		float playerMove;
-		int forceToApply2;
 		Vector3 pos;
-		float LEFTx;
 		Vector3 pos2;
 
 		if (leftDragging) {
@@ -267,9 +264,8 @@ public class gameManager : MonoBehaviour {
 				leftFollow.rigidbody.AddForce(forceToApply3);
 				
 				if (rightFollow.transform.position.x < (leftFollow.transform.position.x + 200)) {
-					playerMove = leftFollow.transform.position.x + 210;
 					pos = rightFollow.transform.position;
-					playerMove = pos.x = playerMove;
+					pos.x = leftFollow.transform.position.x + 210;
 					rightFollow.transform.position = pos;
 				}
 				leftFinger = Finger;
@@ -303,16 +299,14 @@ public class gameManager : MonoBehaviour {
 				if (rightFollow.transform.position.x < 950) 
 					rightFollow.rigidbody.AddForce(forceToApply3);
 				else  { 
-					forceToApply2 = 949;
 					Vector3 clampPos = rightFollow.transform.position;
-					clampPos.x = forceToApply2;
+					clampPos.x = 949;
 					rightFollow.transform.position = clampPos;
 				}
 				
 				if (rightFollow.transform.position.x < (leftFollow.transform.position.x + 200)) {
-					LEFTx = leftFollow.transform.position.x + 210;
 					pos2 = rightFollow.transform.position;
-					LEFTx = pos2.x = LEFTx;
+					pos2.x = leftFollow.transform.position.x + 210;
 					rightFollow.transform.position = pos2;
 				}
 				
@@ -373,11 +367,8 @@ public class gameManager : MonoBehaviour {
 		float toForce2 = 0;
 		Vector3 n2 = new Vector3();
 		Vector3 forceToApply3 = new Vector3();
-		float playerMove;
-		int forceToApply2;
 		Vector3 pos;
 		Vector3 pos2;
-		float RIGHTx;
 
 		
 		if (leftDragging) {
@@ -394,9 +385,8 @@ public class gameManager : MonoBehaviour {
 				leftFollow.rigidbody.AddForce(forceToApply3);
 				
 				if (rightFollow.transform.position.x < (leftFollow.transform.position.x + 200)) {
-					playerMove = leftFollow.transform.position.x + 210;
 					pos = rightFollow.transform.position;
-					playerMove = pos.x = playerMove;
+					pos.x = leftFollow.transform.position.x + 210;
 					rightFollow.transform.position = pos;
 				}
 				leftFinger = Finger;
@@ -426,17 +416,15 @@ public class gameManager : MonoBehaviour {
 				if (rightFollow.transform.position.x < 950){ 
 					rightFollow.rigidbody.AddForce(forceToApply3);
 				}else  { 
-					forceToApply2 = 949;
 					Vector3 clampPos = rightFollow.transform.position;
-					clampPos.x = forceToApply2;
+					clampPos.x = 949;
 					rightFollow.transform.position = clampPos;
 				}
 				
 				
 				if (rightFollow.transform.position.x < (leftFollow.transform.position.x + 200)) {
-					RIGHTx = leftFollow.transform.position.x + 210;
 					pos2 = rightFollow.transform.position;
-					RIGHTx = pos2.x = RIGHTx;
+					pos2.x = leftFollow.transform.position.x + 210;
 					rightFollow.transform.position = pos2;
 				}
 				rightFinger = Finger;
@@ -495,15 +483,12 @@ public class gameManager : MonoBehaviour {
 			else if (zoom_cam > 390) gameCam.camera.orthographicSize = 390;
 			else {
 			gameCam.camera.orthographicSize = zoom_cam;
-			var foo = zoom_cam - 230;
-			var fooo = gameCam.transform.position;
-			fooo.y = foo;
-			gameCam.transform.position = fooo;
-			var pos_cam = zoom_cam - 200;
-			var pos_cam2 = pos_cam;
-			var pos_cam3 = gameCam.transform.position;
-			pos_cam3.x = pos_cam2;
-			gameCam.transform.position = pos_cam3;
+			var position = gameCam.transform.position;
+			position.y = zoom_cam - 230;
+			gameCam.transform.position = position;
+			position = gameCam.transform.position;
+			position.x = zoom_cam - 200;
+			gameCam.transform.position = position;
 			}
 		}
 		
