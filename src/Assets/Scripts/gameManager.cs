@@ -1092,7 +1092,7 @@ public class gameManager : MonoBehaviour {
 		sceneNumber = sceneNum;
 		Destroy(sceneLoaded);
 		Destroy(level);
-		sceneLoaded = (GameObject) Instantiate(scenes[sceneNumber], new Vector3(0,0,0), Quaternion.identity)as GameObject;
+		sceneLoaded = (GameObject) Instantiate(scenes[sceneNumber], new Vector3(0,0,0), Quaternion.identity);
 		
 		
 	}
@@ -1129,7 +1129,7 @@ public class gameManager : MonoBehaviour {
 		currentScore = 0;
 		Destroy(sceneLoaded);
 		Destroy(level);
-		level = (GameObject) Instantiate(levels[levelNum], new Vector3(0,0,0), Quaternion.identity)as GameObject;
+		level = (GameObject) Instantiate(levels[levelNum], new Vector3(0,0,0), Quaternion.identity);
 		health = healthObjs.Length - 1;
 		rightFollow.audio.volume = 0;
 		

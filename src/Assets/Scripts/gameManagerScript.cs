@@ -65,7 +65,7 @@ public class gameManagerScript : MonoBehaviour
 		Destroy(level);
 		Destroy(gameCamCopy);
 		int timeInt = ((int)(gameTimer)); // capture the timer and set it to integer so it wont show floats
-		((TextMesh)(GameObject.Find("timeAmountText").GetComponent(typeof(TextMesh)))).text = ((string)("") + timeInt); //set the timer to the end timer
+		((TextMesh)(GameObject.Find("timeAmountText").GetComponent(typeof(TextMesh)))).text = "" + timeInt; //set the timer to the end timer
 		gameOn = false;
 		audio.clip = winSound;
 		audio.Play();

@@ -31,7 +31,7 @@ public class loadgame : MonoBehaviour
 	public virtual IEnumerator irisWipe (){
 		iris.animation.Play("irisClose");
 		yield return new WaitForSeconds(1);
-		GameObject.Find("SceneLoader").SendMessage("LoadLevel", ((string)("TITLESCREEN")));
+		GameObject.Find("SceneLoader").SendMessage("LoadLevel", "TITLESCREEN");
 		Destroy(this.gameObject);
 	}
 	public virtual void  Main (){}

@@ -46,8 +46,8 @@ public class rightGuyMove : MonoBehaviour
 		float timeSinB = Mathf.Sin(Time.time * 1 + 4.4f) * 15;
 		
 		
-		AnimationState animA = ((Animation)ALegs.GetComponent(typeof(Animation))).animation["idle"];//animation play
-		AnimationState animB = ((Animation)BLegs.GetComponent(typeof(Animation))).animation["idle"];
+		AnimationState animA = ALegs.animation["idle"];//animation play
+		AnimationState animB = BLegs.animation["idle"];
 		animA.speed = -finalVelocity * 0.1f + sinB * 0.06f; //animation speed
 		animB.speed = finalVelocity * 0.1f + sinB2 * 0.06f;
 		

@@ -8,8 +8,8 @@ public class topRight : MonoBehaviour
 	public GameObject gameCam;
 	public virtual void Start()
 	{
-		float screenWidth = ((float)Screen.width * .01f);
-		float screenHeight = ((float)Screen.height * .01f);
+		float screenWidth = (Screen.width * .01f);
+		float screenHeight = (Screen.height * .01f);
 		Vector3 topRight = gameCam.camera.ScreenToWorldPoint(new Vector3(screenWidth*100, screenHeight *100, 10f));
 		transform.position = topRight;
 	}
