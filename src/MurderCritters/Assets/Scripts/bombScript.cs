@@ -19,19 +19,15 @@ public class bombScript : MonoBehaviour
 		gameManager.SendMessage("hitPlayerExplosion");
 		if (other.name == "Baby" || other.name == "waterBaby" )
 		{
-			float z = other.transform.position.x;
-			float x = 7;
-			Vector3 trans = new Vector3(x,z , other.transform.position.y + 2);
-			gameManager.SendMessage("makeExplosion",trans);
+			Vector3 info = new Vector3(7, other.transform.position.x, other.transform.position.y + 2);
+			gameManager.SendMessage("makeExplosion",info);
 			gameManager.SendMessage("MinusBaby");
 			Destroy(other.gameObject);
 		}
 		if (other.name == "Poop")		
 		{
-			float z = other.transform.position.x;
-			float x = 5;
-			Vector3 trans = new Vector3(x,z , other.transform.position.y + 2);
-			gameManager.SendMessage("makeExplosion",trans);
+			Vector3 info = new Vector3(5, other.transform.position.x, other.transform.position.y + 2);
+			gameManager.SendMessage("makeExplosion",info);
 			gameManager.SendMessage("MinusBaby");
 			Destroy(other.gameObject);
 		}
