@@ -47,7 +47,6 @@ public class rockScript : MonoBehaviour
 
     public virtual void WaitAndDie()
     {
-        Vector3 a = new Vector3(1, transform.position.x, transform.position.y);
         Object.Destroy(gameObject);
     }
 
@@ -107,8 +106,8 @@ public class rockScript : MonoBehaviour
     public virtual void bombExplode()
     {
         gameManager.SendMessage("PlaySound", new Vector3(10, 1, 1));
-        Vector3 z = new Vector3(6, transform.position.x, transform.position.y + 2);
-        gameManager.SendMessage("makeExplosion", z);
+        Vector3 info = new Vector3(6, transform.position.x, transform.position.y + 2);
+        gameManager.SendMessage("makeExplosion", info);
         gameManager.SendMessage("MinusBaby");
         Object.Destroy(gameObject);
     }
@@ -323,8 +322,8 @@ public class rockScript : MonoBehaviour
     public virtual void explode()
     {
         gameManager.SendMessage("PlaySound", new Vector3(10, 1, 1));
-        Vector3 z = new Vector3(7, transform.position.x, transform.position.y + 2);
-        gameManager.SendMessage("makeExplosion", z);
+        Vector3 info = new Vector3(7, transform.position.x, transform.position.y + 2);
+        gameManager.SendMessage("makeExplosion", info);
         gameManager.SendMessage("MinusBaby");
         Object.Destroy(gameObject);
     }

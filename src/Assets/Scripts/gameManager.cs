@@ -165,7 +165,7 @@ public class gameManager : MonoBehaviour {
 		
 		print("fingrdown");
 		
-		FingerGestures.Finger Finger = e.Finger;
+		FingerGestures.Finger finger = e.Finger;
 		Vector2 fingerPos = e.Position;
 		GameObject pickedObject = PickObject(fingerPos);
 		if (pickedObject != null)
@@ -205,24 +205,21 @@ public class gameManager : MonoBehaviour {
 			
 			Vector3 forceToApply = new Vector3();
 			
-			float y2 = forceToApply.magnitude * 900000;
-			Vector3 n = Vector3.Normalize(-forceToApply);
-			Vector3 wtf = n * y2;
 
 			if (pickedObject.name == "LEFT") {
-				Vector3 k = leftFollow.rigidbody.transform.position;
-				forceToApply = new Vector3(k.x - currentDragPos.x,0,0);
+				Vector3 leftPos = leftFollow.rigidbody.transform.position;
+				forceToApply = new Vector3(leftPos.x - currentDragPos.x,0,0);
 				leftDragging = true;
-				leftFinger = Finger;
+				leftFinger = finger;
 				touchPoints[0].renderer.material.mainTexture = dragImages[0];
 			}
 			if (pickedObject.name == "RIGHT") {
-				Vector3 j = rightFollow.rigidbody.transform.position;
-				forceToApply = new Vector3(j.x - currentDragPos.x,0,0); 
+				Vector3 rightPos = rightFollow.rigidbody.transform.position;
+				forceToApply = new Vector3(rightPos.x - currentDragPos.x,0,0); 
 				if (rightFollow.transform.position.x >= leftFollow.transform.position.x) {
 				}
 				rightDragging = true;
-				rightFinger = Finger;
+				rightFinger = finger;
 				touchPoints[1].renderer.material.mainTexture = dragImages[0];
 			} 
 			
@@ -235,69 +232,68 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void OnFingerMove( FingerMotionEvent e ) {
 
-		FingerGestures.Finger Finger = e.Finger;
+		FingerGestures.Finger finger = e.Finger;
 		Vector2 fingerPos = e.Position;
 		
 		GameObject pickedObject = this.PickObject(fingerPos);
-		Vector3 p = currentDragPos;
 		currentDragPos = Camera.main.ScreenToWorldPoint(new Vector3(fingerPos.x, fingerPos.y, 200));
 		Vector3 forceToApply = new Vector3();
-		float toForce2 = 0;
-		Vector3 n2 = new Vector3();
-		Vector3 forceToApply3 = new Vector3();
+		float strength = 0;
+		Vector3 direction = new Vector3();
+		Vector3 force = new Vector3();
 		Vector3 pos;
 		Vector3 pos2;
 
 		if (leftDragging) {
 			
-			if (Finger == leftFinger) {
-				Vector3 theleftpos = leftFollow.rigidbody.transform.position;
-				forceToApply = new Vector3(theleftpos.x - currentDragPos.x,0,0);
+			if (finger == leftFinger) {
+				Vector3 leftPos = leftFollow.rigidbody.transform.position;
+				forceToApply = new Vector3(leftPos.x - currentDragPos.x,0,0);
 				
-				if (playerHitCount <= 0) toForce2 = forceToApply.magnitude * 800000;
-				else toForce2 = forceToApply.magnitude* 100000; 
+				if (playerHitCount <= 0) strength = forceToApply.magnitude * 800000;
+				else strength = forceToApply.magnitude* 100000; 
 				
-				if (playerExplosionCountdown > 0) toForce2 = 0;
+				if (playerExplosionCountdown > 0) strength = 0;
 				
-				n2 = Vector3.Normalize(-forceToApply);
-				forceToApply3 = n2 * toForce2;
-				leftFollow.rigidbody.AddForce(forceToApply3);
+				direction = Vector3.Normalize(-forceToApply);
+				force = direction * strength;
+				leftFollow.rigidbody.AddForce(force);
 				
 				if (rightFollow.transform.position.x < (leftFollow.transform.position.x + 200)) {
 					pos = rightFollow.transform.position;
 					pos.x = leftFollow.transform.position.x + 210;
 					rightFollow.transform.position = pos;
 				}
-				leftFinger = Finger;
+				leftFinger = finger;
 			}
 		}
 		
 		if (rightDragging) {
-			if (Finger == rightFinger) {
-				Vector3 rrr = rightFollow.rigidbody.transform.position;
-				forceToApply = new Vector3(rrr.x - currentDragPos.x,0,0); 
+			if (finger == rightFinger) {
+				Vector3 rightPos = rightFollow.rigidbody.transform.position;
+				forceToApply = new Vector3(rightPos.x - currentDragPos.x,0,0); 
 				
 				if (forceToApply.x > 0 && oldDir < 0 ) Splash(1);
 				else if (forceToApply.x < 0 && oldDir > 0) Splash(2);
 				
 				if (ambulanceHitCount <= 0) 
-					toForce2 = forceToApply.magnitude * 600000; 
-				else toForce2 = forceToApply.magnitude* 100000;
+					strength = forceToApply.magnitude * 600000; 
+				else strength = forceToApply.magnitude* 100000;
 				
 				
-				if (ambulanceExplosionCountdown > 0) toForce2 = 0;
+				if (ambulanceExplosionCountdown > 0) strength = 0;
 				
-				n2 = Vector3.Normalize(-forceToApply);
-				forceToApply3 = n2 * toForce2;
+				direction = Vector3.Normalize(-forceToApply);
+				force = direction * strength;
 				
-				rightFinger = Finger;
+				rightFinger = finger;
 				
-				float qz = (toForce2 * 0.00000002f);
-				rightFollow.audio.volume = (qz * 0.3f + 0.2f);
-				rightFollow.audio.pitch = (qz * 0.3f + 0.6f);
-				print(qz);
+				float soundLevel = (strength * 0.00000002f);
+				rightFollow.audio.volume = (soundLevel * 0.3f + 0.2f);
+				rightFollow.audio.pitch = (soundLevel * 0.3f + 0.6f);
+				print(soundLevel);
 				if (rightFollow.transform.position.x < 950) 
-					rightFollow.rigidbody.AddForce(forceToApply3);
+					rightFollow.rigidbody.AddForce(force);
 				else  { 
 					Vector3 clampPos = rightFollow.transform.position;
 					clampPos.x = 949;
@@ -357,64 +353,63 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void OnFingerStationary( FingerMotionEvent e ) {
 		
-		FingerGestures.Finger Finger = e.Finger;
+		FingerGestures.Finger finger = e.Finger;
 		Vector2 fingerPos = e.Position;
 		
 		GameObject pickedObject = this.PickObject(fingerPos);
-		Vector3 p = currentDragPos;
 		currentDragPos = Camera.main.ScreenToWorldPoint(new Vector3(fingerPos.x, fingerPos.y, 200));
 		Vector3 forceToApply = new Vector3();
-		float toForce2 = 0;
-		Vector3 n2 = new Vector3();
-		Vector3 forceToApply3 = new Vector3();
+		float strength = 0;
+		Vector3 direction = new Vector3();
+		Vector3 force = new Vector3();
 		Vector3 pos;
 		Vector3 pos2;
 
 		
 		if (leftDragging) {
-			if (Finger == leftFinger) {
-				Vector3 te = leftFollow.rigidbody.transform.position;
-				forceToApply = new Vector3(te.x - currentDragPos.x,0,0);
-				if (playerHitCount <= 0) toForce2 = forceToApply.magnitude * 800000;
-				else toForce2 = forceToApply.magnitude* 100000; 
+			if (finger == leftFinger) {
+				Vector3 leftPos = leftFollow.rigidbody.transform.position;
+				forceToApply = new Vector3(leftPos.x - currentDragPos.x,0,0);
+				if (playerHitCount <= 0) strength = forceToApply.magnitude * 800000;
+				else strength = forceToApply.magnitude* 100000; 
 				
-				if (playerExplosionCountdown > 0) toForce2 = 0;
+				if (playerExplosionCountdown > 0) strength = 0;
 				
-				n2 = Vector3.Normalize(-forceToApply);
-				forceToApply3 = n2 * toForce2;
-				leftFollow.rigidbody.AddForce(forceToApply3);
+				direction = Vector3.Normalize(-forceToApply);
+				force = direction * strength;
+				leftFollow.rigidbody.AddForce(force);
 				
 				if (rightFollow.transform.position.x < (leftFollow.transform.position.x + 200)) {
 					pos = rightFollow.transform.position;
 					pos.x = leftFollow.transform.position.x + 210;
 					rightFollow.transform.position = pos;
 				}
-				leftFinger = Finger;
+				leftFinger = finger;
 			}
 		}
 		
 		if (rightDragging) {
-			if (Finger == rightFinger) {
-				Vector3 rrrr = rightFollow.rigidbody.transform.position;
-				forceToApply = new Vector3(rrrr.x - currentDragPos.x,0,0); 
+			if (finger == rightFinger) {
+				Vector3 rightPos = rightFollow.rigidbody.transform.position;
+				forceToApply = new Vector3(rightPos.x - currentDragPos.x,0,0); 
 				if (ambulanceHitCount <= 0) 
-					toForce2 = forceToApply.magnitude * 600000; 
-				else toForce2 = forceToApply.magnitude* 100000;
+					strength = forceToApply.magnitude * 600000; 
+				else strength = forceToApply.magnitude* 100000;
 				
 				
-				if (ambulanceExplosionCountdown > 0) toForce2 = 0;
+				if (ambulanceExplosionCountdown > 0) strength = 0;
 				
-				n2 = Vector3.Normalize(-forceToApply);
-				forceToApply3 = n2 * toForce2;
+				direction = Vector3.Normalize(-forceToApply);
+				force = direction * strength;
 				
-				float yyy = (toForce2 * 0.00000002f);
+				float soundLevel = (strength * 0.00000002f);
 				
 				
-				rightFollow.audio.volume = yyy*0.3f + 0.2f;
-				rightFollow.audio.pitch = yyy*0.3f + 0.6f;
+				rightFollow.audio.volume = soundLevel*0.3f + 0.2f;
+				rightFollow.audio.pitch = soundLevel*0.3f + 0.6f;
 				
 				if (rightFollow.transform.position.x < 950){ 
-					rightFollow.rigidbody.AddForce(forceToApply3);
+					rightFollow.rigidbody.AddForce(force);
 				}else  { 
 					Vector3 clampPos = rightFollow.transform.position;
 					clampPos.x = 949;
@@ -427,7 +422,7 @@ public class gameManager : MonoBehaviour {
 					pos2.x = leftFollow.transform.position.x + 210;
 					rightFollow.transform.position = pos2;
 				}
-				rightFinger = Finger;
+				rightFinger = finger;
 			}
 			
 		} 
@@ -496,17 +491,17 @@ public class gameManager : MonoBehaviour {
 		if (tilt > .5f) tilt = .5f;
 		else if (tilt < -.5f) tilt = -.5f;
 		
-		var liner = streak * 0.1f;
+		var barTarget = streak * 0.1f;
 		if (streakBar != null) {
 		streak = Mathf.Lerp(streak, 0.01f, Time.deltaTime * ((difficultyLevel + 1) * 0.02f)); 
-		var ff = Mathf.Lerp(streakBar.transform.localScale.x, liner, Time.deltaTime * 3);
-		if (ff > 0.98f) {
+		var barScale = Mathf.Lerp(streakBar.transform.localScale.x, barTarget, Time.deltaTime * 3);
+		if (barScale > 0.98f) {
 			AddHealth();
 			streak = 0;
 			PlaySound(new Vector3(33,1.4f,1));
 			Instantiate(oneUpTextObj, levelUpTextObj.transform.position, levelUpTextObj.transform.rotation);
 		}
-		streakBar.transform.localScale = new Vector3 (ff,1,1);
+		streakBar.transform.localScale = new Vector3 (barScale,1,1);
 		}
 		
 		
@@ -539,14 +534,14 @@ public class gameManager : MonoBehaviour {
 		babytimer -= Time.deltaTime;
 		if (babytimer < 0) {
 			var babyType = Random.Range(minObject, maxObject);
-			var r = Random.Range(0, difficultyLevel + 1);
+			var spot = Random.Range(0, difficultyLevel + 1);
 			var throwObj = emitObjs[babyType];
 			var emitter_type = Random.Range(lowEmitter, hiEmitter);
-			var clone = (GameObject) Instantiate(throwObj, emitSpots[r].transform.position, throwObj.transform.rotation);
+			var clone = (GameObject) Instantiate(throwObj, emitSpots[spot].transform.position, throwObj.transform.rotation);
 			clone.name = throwObj.name;
 			currentNumBabies++;
 			clone.rigidbody.isKinematic = true;
-			var thisSpeed = speedRange[r].y;
+			var thisSpeed = speedRange[spot].y;
 			clone.SendMessage("Jump", new Vector3(thisSpeed,thisSpeed,0));
 			babyEmitNum++;
 			minTime = timeRange[difficultyLevel].x;
@@ -585,20 +580,20 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void soundSwitcher( GameObject obj ) {
 	
-		Texture2D butt = null;
+		Texture2D speakerButton = null;
 		if ( soundSwitch == false ) {
 			soundSwitch = true;
 			
 			PlayerPrefs.SetInt( "audio", 1 );
 			music.audio.Play();
-			butt = speakerButtons[0];
+			speakerButton = speakerButtons[0];
 		} else {
 			music.audio.Pause();
 			soundSwitch = false;
 			PlayerPrefs.SetInt( "audio", 0 );
-			butt = speakerButtons[1];
+			speakerButton = speakerButtons[1];
 		}
-		obj.renderer.material.mainTexture = butt;
+		obj.renderer.material.mainTexture = speakerButton;
 	}
 	
 	public virtual  void MinusHealth() {
@@ -687,12 +682,12 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  void OnFingerUp( FingerUpEvent e ) {
 		
-		FingerGestures.Finger Finger = e.Finger;
+		FingerGestures.Finger finger = e.Finger;
 		Vector2 fingerPos = e.Position;
 		
 		
 		if (rightDragging) {
-			if (Finger == rightFinger){
+			if (finger == rightFinger){
 				rightDragging = false;
 				rightFollow.audio.volume = 0;
 				touchPoints[1].renderer.material.mainTexture = dragImages[1];
@@ -701,7 +696,7 @@ public class gameManager : MonoBehaviour {
 		}
 		
 		if (leftDragging) {
-			if (Finger == leftFinger){
+			if (finger == leftFinger){
 				leftDragging = false;
 				touchPoints[0].renderer.material.mainTexture = dragImages[1];
 			}
@@ -975,7 +970,6 @@ public class gameManager : MonoBehaviour {
 			minObjects = Mathf.FloorToInt(numRange[difficultyLevel].x);
 			maxObjects = Mathf.FloorToInt(numRange[difficultyLevel].y);
 		}
-		var fff = difficultyLevel + 1;
 		gameCam.animation.Play();
 		PlaySound(new Vector3(13,1,1));
 		Instantiate(levelUpTextObj, levelUpTextObj.transform.position, levelUpTextObj.transform.rotation);
@@ -1003,7 +997,6 @@ public class gameManager : MonoBehaviour {
 			maxObjects = Mathf.FloorToInt(numRange[difficultyLevel].y);
 		}
 		currentNumBabies = 0;
-		var fff = difficultyLevel + 1;
 		babytimer = 3;
 		GameObject[] gos;
 		gos = GameObject.FindGameObjectsWithTag("rock");
@@ -1065,8 +1058,8 @@ public class gameManager : MonoBehaviour {
 	
 	public virtual  IEnumerator EndLevel() {
 	
-	var blah = GameObject.Find("!_DO_NOT_DESTROY");
-		blah.SendMessage("logScore", currentScore);
+	var analytics = GameObject.Find("!_DO_NOT_DESTROY");
+		analytics.SendMessage("logScore", currentScore);
 		Instantiate(gameOverObj, gameOverObj.transform.position, gameOverObj.transform.rotation);
 		yield return new WaitForSeconds (2f);
 		iris.animation.Play("irisClose");
@@ -1188,8 +1181,8 @@ public class gameManager : MonoBehaviour {
 	public virtual  IEnumerator Announce( string txt, float howLong ) {
 	
 		GameObject announcement = (GameObject) Instantiate(announce,announce.transform.position,Quaternion.identity);
-		var tt = (TextMesh) announcement.GetComponent(typeof(TextMesh));
-		tt.text = txt;
+		var announcementText = (TextMesh) announcement.GetComponent(typeof(TextMesh));
+		announcementText.text = txt;
 		yield return new WaitForSeconds (howLong);
 		
 		Destroy(announcement);
@@ -1201,8 +1194,8 @@ public class gameManager : MonoBehaviour {
 	
 		
 		GameObject announcement = (GameObject) Instantiate(announce,announce.transform.position,Quaternion.identity);
-		var ttt = (TextMesh) announcement.GetComponent(typeof(TextMesh));
-		ttt.text = txt;
+		var announcementText = (TextMesh) announcement.GetComponent(typeof(TextMesh));
+		announcementText.text = txt;
 		yield return new WaitForSeconds (1.5f);
 		
 		Destroy(announcement);

@@ -121,10 +121,10 @@ public class gameManagerScript : MonoBehaviour
 	
 		Vector2 screenPos
 	){ //picking an object -> works every time you touch the screen, sets up finger position and where the ray is going
-		GameObject c = GameObject.FindWithTag("MainCamera");
-		Ray r = c.camera.ScreenPointToRay(screenPos);
-		RaycastHit cchit=new RaycastHit();
-		return Physics.Raycast( r,out cchit )?cchit.collider.gameObject:null;
+		GameObject mainCam = GameObject.FindWithTag("MainCamera");
+		Ray ray = mainCam.camera.ScreenPointToRay(screenPos);
+		RaycastHit hit=new RaycastHit();
+		return Physics.Raycast( ray,out hit )?hit.collider.gameObject:null;
 	}
 	
 	public virtual void Main (){}
