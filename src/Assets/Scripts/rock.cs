@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine;
 
 [System.Serializable]
 public class rock : MonoBehaviour
